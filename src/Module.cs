@@ -1,13 +1,16 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
 using System.Windows.Forms;
 #pragma warning disable 1591
 
+namespace MainNamespace {
 internal partial class Module
 {
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double sin(double p0);
@@ -24,10 +27,12 @@ internal partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern double exp(double p0);
 
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double asin(double p0);
 
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double fabs(double p0);
@@ -112,6 +117,7 @@ internal partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegQueryValueExA(HKEY__* p0, sbyte* p1, uint* p2, uint* p3, byte* p4, uint* p5);
 
+    [DllImport("winmm.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint waveOutGetVolume(HWAVEOUT__* p0, uint* p1);
@@ -136,10 +142,12 @@ internal partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* fgets(sbyte* p0, int p1, _iobuf* p2);
 
+    [DllImport("user32.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int MessageBeep(uint p0);
 
+    [DllImport("winmm.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int sndPlaySoundA(sbyte* p0, uint p1);
@@ -148,6 +156,7 @@ internal partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern double sqrt(double p0);
 
+    [DllImport("winmm.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint waveOutSetVolume(HWAVEOUT__* p0, uint p1);
@@ -863,11 +872,6 @@ internal partial class Module
     public unsafe static int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
     {
         MainNamespace.Main main = null;
-#pragma warning disable 618
-        // Windows Forms needs a single-threaded apartment on the UI thread, so this has to be set
-        // before the form is created.
-        Thread.CurrentThread.ApartmentState = ApartmentState.STA;
-#pragma warning restore 618
         // High priority helps the note-playing code keep up with audio timing, since it runs in
         // this process.
         Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.High;
@@ -875,4 +879,5 @@ internal partial class Module
         Application.Run(main);
         return 0;
     }
+}
 }

@@ -242,10 +242,10 @@ namespace MainNamespace
             dw = dx;
             // The origin is reset before new bounds are set and the layout runs, so hit tests and
             // painting share the same coordinates.
-            MainNamespace.Module.KeyboardSetOrigin(Kb, 0, 0);
+            MainNamespace.Module.SetKeyboardOffset(Kb, 0, 0);
             dw.Inflate(-10, -10);
-            MainNamespace.Module.KeyboardSetBounds(Kb, dw.Left, dw.Top, dw.Width, dw.Height);
-            MainNamespace.Module.KeyboardLayout(Kb);
+            MainNamespace.Module.SetKeyboardBounds(Kb, dw.Left, dw.Top, dw.Width, dw.Height);
+            MainNamespace.Module.LayoutKeys(Kb);
             // The whole panel is repainted because every key rectangle may have moved.
             Paneel.Invalidate();
         }
@@ -598,7 +598,7 @@ namespace MainNamespace
                     MainNamespace.Module.WriteWaveform(Regio, GolfvormIndex);
                     // The new waveform reaches the audio side before GetMaxKey narrows the key
                     // range. GotoKey(KeyOn) then plays the current key again under the new limits.
-                    MainNamespace.Module.SetWaveform(Wave, GolfvormIndex);
+                    MainNamespace.Module.BuildWaveTable(Wave, GolfvormIndex);
                     GetMaxKey();
                     GotoKey(KeyOn);
                 }
@@ -609,7 +609,7 @@ namespace MainNamespace
         {
             int iVol = Volume.Value;
 
-            MainNamespace.Module.SetVolume(Wave, iVol);
+            MainNamespace.Module.SetDeviceVolume(Wave, iVol);
         }
 
         unsafe private void Beeld_Volume_Click(object sender, System.EventArgs e)
@@ -678,7 +678,7 @@ namespace MainNamespace
                 {
                     TimerCounter=1;
                 }
-                GotoKey(MainNamespace.Module.KeyboardHitTest(Kb, e.X, e.Y));
+                GotoKey(MainNamespace.Module.KeyAt(Kb, e.X, e.Y));
             }
             if(e.Button==MouseButtons.Right)
             {
@@ -787,7 +787,7 @@ namespace MainNamespace
 
         unsafe private void Paneel_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            int i = MainNamespace.Module.KeyboardHitTest(Kb, e.X, e.Y);
+            int i = MainNamespace.Module.KeyAt(Kb, e.X, e.Y);
             // Keys above MaxKey show the usage hint instead of a name, just as they are not drawn.
             if (i > -1 && i < MaxKey)
             {
