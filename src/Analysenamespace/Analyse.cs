@@ -9,9 +9,9 @@ namespace Analysenamespace
 	/// </summary>
 	unsafe public class Analyse : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.TextBox Tabel;
+		private System.Windows.Forms.Label Tabel;
 
-		public Analyse(ScaleTable Scale)
+		public Analyse(ref ScaleTable Scale)
 		{
 			InitializeComponent();
 			string s = "Noot  Kwint    Afwijking   Grote terts  Afwijking\r\n";
@@ -19,8 +19,8 @@ namespace Analysenamespace
 			{
 				s += string.Format("{0,-5} {1,-5} {2,11:+0.000;-0.000;0.000}   {3,-5} {4,15:+0.000;-0.000;0.000}\r\n",
 					MainNamespace.Module.NoteNames[i],
-					MainNamespace.Module.NoteNames[(i + 7) % 12], Interval(Scale, i, 7) - 701.955,
-					MainNamespace.Module.NoteNames[(i + 4) % 12], Interval(Scale, i, 4) - 386.314);
+					MainNamespace.Module.NoteNames[(i + 7) % 12], Interval(ref Scale, i, 7) - 701.955,
+					MainNamespace.Module.NoteNames[(i + 4) % 12], Interval(ref Scale, i, 4) - 386.314);
 			}
 			Tabel.Text = s;
 		}
@@ -28,7 +28,7 @@ namespace Analysenamespace
 		/// <summary>
 		/// The interval in cents from note i to the note steps semitones above it.
 		/// </summary>
-		private static double Interval(ScaleTable Scale, int i, int steps)
+		private static double Interval(ref ScaleTable Scale, int i, int steps)
 		{
 			int j = (i + steps) % 12;
 			return Scale.Cents[j] - Scale.Cents[i] + (j < i ? 1200.0 : 0.0);
@@ -37,16 +37,14 @@ namespace Analysenamespace
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.Tabel = new System.Windows.Forms.TextBox();
+			this.Tabel = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
 			// Tabel
 			// 
 			this.Tabel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.Tabel.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
-			this.Tabel.Multiline = true;
 			this.Tabel.Name = "Tabel";
-			this.Tabel.ReadOnly = true;
 			this.Tabel.TabIndex = 0;
 			// 
 			// Analyse

@@ -310,52 +310,52 @@ namespace MainNamespace
             // Systeem
             // 
             this.Systeem.Text = "";
-            this.Systeem.Width = 130;
+            this.Systeem.Width = 110;
             // 
             // A
             // 
             this.A.Text = "";
-            this.A.Width = 80;
+            this.A.Width = 70;
             // 
             // T
             // 
             this.T.Text = "";
-            this.T.Width = 70;
+            this.T.Width = 60;
             // 
             // H
             // 
             this.H.Text = "";
-            this.H.Width = 80;
+            this.H.Width = 70;
             // 
             // P
             // 
             this.P.Text = "";
-            this.P.Width = 80;
+            this.P.Width = 75;
             // 
             // Bits
             // 
             this.Bits.Text = "";
-            this.Bits.Width = 60;
+            this.Bits.Width = 55;
             // 
             // MS
             // 
             this.MS.Text = "";
-            this.MS.Width = 60;
+            this.MS.Width = 55;
             // 
             // Samplerate
             // 
             this.Samplerate.Text = "";
-            this.Samplerate.Width = 80;
+            this.Samplerate.Width = 75;
             // 
             // Golfvorm
             // 
             this.Golfvorm.Text = "";
-            this.Golfvorm.Width = 70;
+            this.Golfvorm.Width = 65;
             // 
             // Voet
             // 
             this.Voet.Text = "";
-            this.Voet.Width = 60;
+            this.Voet.Width = 55;
             // 
             // ToneOn
             // 
@@ -467,7 +467,7 @@ namespace MainNamespace
                 0,
                 0,
                 65536});
-            this.AUpDown.Location = new System.Drawing.Point(130, 240);
+            this.AUpDown.Location = new System.Drawing.Point(110, 278);
             this.AUpDown.Maximum = new decimal(new int[] {
                 480,
                 0,
@@ -492,7 +492,7 @@ namespace MainNamespace
             // TUpDown
             // 
             this.TUpDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.TUpDown.Location = new System.Drawing.Point(210, 240);
+            this.TUpDown.Location = new System.Drawing.Point(180, 278);
             this.TUpDown.Maximum = new decimal(new int[] {
                 40,
                 0,
@@ -517,7 +517,7 @@ namespace MainNamespace
             // HUpDown
             // 
             this.HUpDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.HUpDown.Location = new System.Drawing.Point(280, 240);
+            this.HUpDown.Location = new System.Drawing.Point(240, 278);
             this.HUpDown.Maximum = new decimal(new int[] {
                 100,
                 0,
@@ -542,7 +542,7 @@ namespace MainNamespace
             // PUpDown
             // 
             this.PUpDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.PUpDown.Location = new System.Drawing.Point(360, 240);
+            this.PUpDown.Location = new System.Drawing.Point(310, 278);
             this.PUpDown.Maximum = new decimal(new int[] {
                 1100,
                 0,

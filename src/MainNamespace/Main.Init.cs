@@ -255,7 +255,7 @@ namespace MainNamespace
 
         private void Analysis_Click(object sender, System.EventArgs e)
         {
-            Anal = new Analyse(dScale);
+            Anal = new Analyse(ref dScale);
             Anal.Show(this);
         }
     }
