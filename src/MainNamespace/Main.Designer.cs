@@ -482,10 +482,10 @@ namespace MainNamespace
             this.AUpDown.Size = new System.Drawing.Size(80, 20);
             this.AUpDown.TabIndex = 2;
             this.AUpDown.Value = new decimal(new int[] {
-                440,
+                4400,
                 0,
                 0,
-                0});
+                65536});
             this.AUpDown.Visible = false;
             this.AUpDown.ValueChanged += new System.EventHandler(this.AUpDown_ValueChanged);
             // 

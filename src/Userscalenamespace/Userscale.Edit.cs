@@ -35,7 +35,7 @@ namespace Userscalenamespace
 		/// </summary>
 		private double Cents(int note)
 		{
-			return 1200.0 * Math.Log(Freqs.Ratio[note], 2.0);
+			return 1200.0 * Math.Log(Freqs.Ratio[note] / Freqs.Ratio[0], 2.0);
 		}
 
 		/// <summary>
