@@ -629,7 +629,7 @@ namespace MainNamespace
             // 
             // Main
             // 
-            this.ClientSize = new System.Drawing.Size(792, 320);
+            this.ClientSize = new System.Drawing.Size(860, 320);
             this.Controls.Add(this.AUpDown);
             this.Controls.Add(this.TUpDown);
             this.Controls.Add(this.HUpDown);
