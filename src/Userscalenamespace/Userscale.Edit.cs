@@ -142,12 +142,11 @@ namespace Userscalenamespace
 		private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
 		{
 			Font font = new Font(FontFamily.GenericMonospace, 11);
-			float y = e.MarginBounds.Top;
 			string s = sSysteemName.Text + "\n" + sDescription.Text + "\n\nNoot      Cent    Cent boven " + Names.Note[RefKey] + "\n";
 
 			for (int i = 0; i < 12; i++)
 				s += string.Format("{0,-5} {1,9:0.000} {2,9:0.000}\n", Names.Note[i], Cents(i), CentsAboveRef(i));
-			e.Graphics.DrawString(s, font, Brushes.Black, e.MarginBounds.Left, y);
+			e.Graphics.DrawString(s, font, Brushes.Black, e.MarginBounds.Left, e.MarginBounds.Top);
 			font.Dispose();
 		}
 	}
