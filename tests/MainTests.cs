@@ -13,7 +13,9 @@ public unsafe class MainTests
         using (var main = NewMain("RankFactor", 4, "Locks", 2))
         {
             Assert.Equal(56, main.Kb->k[19]);
-            Assert.True(main.Kb->whitekeys[55].nlp_right > main.Kb->whitekeys[0].nlp_left + 500);
+            main.Show();
+            int width = Get<Panel>(main, "Paneel").ClientSize.Width;
+            Assert.InRange(main.Kb->whitekeys[55].nlp_right, width - 10 - 33, width - 10);
             Assert.Equal("4 vt.", Get<StatusBarPanel>(main, "Voet").Text);
             Assert.Equal(StatusBarPanelBorderStyle.Sunken, Get<StatusBarPanel>(main, "Vt4").BorderStyle);
             Assert.True(Get<MenuItem>(main, "LockA").Checked);

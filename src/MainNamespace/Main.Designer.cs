@@ -303,7 +303,7 @@ namespace MainNamespace
                 this.Voet,
                 this.ToneOn});
             this.statusBar1.ShowPanels = true;
-            this.statusBar1.Size = new System.Drawing.Size(792, 22);
+            this.statusBar1.Size = new System.Drawing.Size(860, 22);
             this.statusBar1.TabIndex = 0;
             this.statusBar1.PanelClick += new System.Windows.Forms.StatusBarPanelClickEventHandler(this.statusBar1_PanelClick);
             // 
@@ -382,7 +382,7 @@ namespace MainNamespace
                 this.Holpijp,
                 this.Regaal});
             this.statusBar2.ShowPanels = true;
-            this.statusBar2.Size = new System.Drawing.Size(792, 22);
+            this.statusBar2.Size = new System.Drawing.Size(860, 22);
             this.statusBar2.TabIndex = 1;
             this.statusBar2.PanelClick += new System.Windows.Forms.StatusBarPanelClickEventHandler(this.statusBar2_PanelClick);
             // 
@@ -567,7 +567,7 @@ namespace MainNamespace
             // Volume
             // 
             this.Volume.Dock = System.Windows.Forms.DockStyle.Right;
-            this.Volume.Location = new System.Drawing.Point(747, 22);
+            this.Volume.Location = new System.Drawing.Point(815, 22);
             this.Volume.Maximum = 16;
             this.Volume.Minimum = 0;
             this.Volume.Name = "Volume";
@@ -586,7 +586,7 @@ namespace MainNamespace
             this.Calibrate.Maximum = 4800;
             this.Calibrate.Minimum = 3800;
             this.Calibrate.Name = "Calibrate";
-            this.Calibrate.Size = new System.Drawing.Size(792, 45);
+            this.Calibrate.Size = new System.Drawing.Size(860, 45);
             this.Calibrate.SmallChange = 1;
             this.Calibrate.TabIndex = 7;
             this.Calibrate.TickFrequency = 10;
@@ -599,7 +599,7 @@ namespace MainNamespace
             this.Paneel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Paneel.Location = new System.Drawing.Point(0, 22);
             this.Paneel.Name = "Paneel";
-            this.Paneel.Size = new System.Drawing.Size(747, 231);
+            this.Paneel.Size = new System.Drawing.Size(815, 231);
             this.Paneel.TabIndex = 8;
             this.Paneel.Paint += new System.Windows.Forms.PaintEventHandler(this.Paneel_Paint);
             this.Paneel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Paneel_MouseDown);
