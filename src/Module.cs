@@ -506,7 +506,7 @@ internal partial class Module
     public unsafe static int KeyAt(Keyboard* keyboard, int x, int y)
     {
         int* k = (int*)keyboard;
-        bool flag = x < k[0] || x > k[2];
+        bool flag = x < k[0] || x >= k[2];
         int num;
         if (flag)
         {
@@ -713,6 +713,12 @@ internal partial class Module
                                 }
                             }
                         }
+                    }
+                    // The last of 54 or 56 keys is widened over the black key that would follow
+                    // it, so a hit there is the last key.
+                    if (num >= k[19])
+                    {
+                        num = k[19] - 1;
                     }
                 }
             }

@@ -35,6 +35,10 @@ public unsafe class MainTests
             Assert.Equal(440.0, WaveFrequency(), 1);
             MouseDown(main, 24);
             Assert.Equal(261.63, WaveFrequency(), 1);
+            // The right part of the last key's widened top strip is still the last key.
+            KeyRect top = main.Kb->whitekeys[55];
+            Call(main, "Paneel_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, top.nlp_right - 1, top.nlp_top + 1, 0));
+            Assert.Equal(55, main.KeyOn);
             MouseDown(main, 24, MouseButtons.Right);
             Assert.Equal(-100, main.KeyOn);
             Assert.False(File.Exists(WavePath));

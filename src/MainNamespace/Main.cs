@@ -745,7 +745,7 @@ namespace MainNamespace
             OffblueBrush = new SolidBrush(Color.Yellow);
             OffbrownBrush = new SolidBrush(Color.Brown);
             r = Paneel.ClientRectangle;
-            canvas.FillRectangle(new SolidBrush(Color.Black), r);
+            canvas.FillRectangle(Brushes.Black, r);
             for (i = 0; i < MaxKey; ++i)
             {
                 switch (i % 12)
@@ -781,6 +781,11 @@ namespace MainNamespace
             }
             e.Graphics.DrawImageUnscaled(bitmap1, 0, 0);
             canvas.Dispose();
+            pen1.Dispose();
+            OnblueBrush.Dispose();
+            OnbrownBrush.Dispose();
+            OffblueBrush.Dispose();
+            OffbrownBrush.Dispose();
             bitmap1.Dispose();
             bitmap1 = null;
         }

@@ -832,10 +832,10 @@ namespace Userscalenamespace
 			// cancelled dialog.
 			if(pagesettings==null)
 				pagesettings = new System.Drawing.Printing.PageSettings();
-			else
+			else if(System.Globalization.RegionInfo.CurrentRegion.IsMetric)
 			{
 				// Windows Forms' PageSetupDialog reads margins as metric on metric locales, while
-				// PageSettings stores them in hundredths of an inch. Scaling by 2.54 first keeps
+				// PageSettings stores them in hundredths of an inch. There, scaling by 2.54 first keeps
 				// them from shrinking on every reopen; e.g. 100 (one inch) becomes 254. The int
 				// cast truncates, so fractions are lost.
 				m = pagesettings.Margins;
