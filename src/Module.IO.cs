@@ -134,10 +134,10 @@ internal partial class Module
         Module.sndPlaySoundA(null, 0);
     }
 
-    unsafe static void hd(WaveAudio* audio, double Freq) { Module.PlayWave(audio, Freq, *(double*)((byte*)audio + 1162344), *(double*)((byte*)audio + 1162344)); }
-    unsafe static void hf(WaveAudio* audio, double Freq) { Module.PlayWave(audio, Freq, *(double*)((byte*)audio + 1162344), *(double*)((byte*)audio + 1162344)); }
-    unsafe static void he(WaveAudio* audio, double Freq, double Left, double Right) { Module.PlayWave(audio, Freq, Left, Right); }
-    unsafe static void hg(WaveAudio* audio, double Freq, double Left, double Right) { Module.PlayWave(audio, Freq, Left, Right); }
+    unsafe static void PlayMono8(WaveAudio* audio, double Freq) { Module.PlayWave(audio, Freq, *(double*)((byte*)audio + 1162344), *(double*)((byte*)audio + 1162344)); }
+    unsafe static void PlayMono16(WaveAudio* audio, double Freq) { Module.PlayWave(audio, Freq, *(double*)((byte*)audio + 1162344), *(double*)((byte*)audio + 1162344)); }
+    unsafe static void PlayStereo8(WaveAudio* audio, double Freq, double Left, double Right) { Module.PlayWave(audio, Freq, Left, Right); }
+    unsafe static void PlayStereo16(WaveAudio* audio, double Freq, double Left, double Right) { Module.PlayWave(audio, Freq, Left, Right); }
 
     /// <summary>
     /// Fills the WAV image with as many whole periods of the wave table at Freq as fit, in the

@@ -836,12 +836,12 @@ internal partial class Module
             bool flag2 = *(int*)((byte*)audio + 1162336) == 8;
             if (flag2)
             {
-                Module.hd(audio, Freq);
+                Module.PlayMono8(audio, Freq);
             }
             bool flag3 = *(int*)((byte*)audio + 1162336) == 16;
             if (flag3)
             {
-                Module.hf(audio, Freq);
+                Module.PlayMono16(audio, Freq);
             }
         }
         else
@@ -865,12 +865,12 @@ internal partial class Module
             bool flag4 = *(int*)((byte*)audio + 1162336) == 8;
             if (flag4)
             {
-                Module.he(audio, Freq, leftVolume, rightVolume);
+                Module.PlayStereo8(audio, Freq, leftVolume, rightVolume);
             }
             bool flag5 = *(int*)((byte*)audio + 1162336) == 16;
             if (flag5)
             {
-                Module.hg(audio, Freq, leftVolume, rightVolume);
+                Module.PlayStereo16(audio, Freq, leftVolume, rightVolume);
             }
         }
     }
