@@ -170,8 +170,7 @@ internal partial class Module
     /// </summary>
     public static double abs(double _X)
     {
-        double fabs = Module.fabs(_X);
-        return fabs;
+        return Module.fabs(_X);
     }
 
     [SpecialName]
@@ -506,81 +505,71 @@ internal partial class Module
     public unsafe static int KeyAt(Keyboard* keyboard, int x, int y)
     {
         int* k = (int*)keyboard;
-        bool flag = x < k[0] || x >= k[2];
-        int num;
-        if (flag)
+        int key;
+        if (x < k[0] || x >= k[2])
         {
-            num = -100;
+            key = -100;
         }
         else
         {
-            bool flag2 = y < k[1] || y > k[3];
-            if (flag2)
+            if (y < k[1] || y > k[3])
             {
-                num = -100;
+                key = -100;
             }
             else
             {
                 // Splits x into an octave number and a position within that octave. For example, x
                 // - k[0] = 230 with an octave of 196 gives octave 1 at position 34.
-                int num2 = (x - k[0]) / k[7];
+                int octave = (x - k[0]) / k[7];
                 int i = (x - k[0]) % k[7];
                 // Below the black keys only white keys can be hit, so equal white widths pick C,
                 // D, E, F, G, A or B. Position 34 with width 28 gives D of octave 1, which is key
                 // 14.
-                bool flag3 = y > k[11] + k[1];
-                if (flag3)
+                if (y > k[11] + k[1])
                 {
-                    bool flag4 = i < k[8];
-                    if (flag4)
+                    if (i < k[8])
                     {
-                        num = num2 * 12;
+                        key = octave * 12;
                     }
                     else
                     {
-                        bool flag5 = i < k[8] * 2;
-                        if (flag5)
+                        if (i < k[8] * 2)
                         {
-                            num = num2 * 12 + 2;
+                            key = octave * 12 + 2;
                         }
                         else
                         {
-                            bool flag6 = i < k[8] * 3;
-                            if (flag6)
+                            if (i < k[8] * 3)
                             {
-                                num = num2 * 12 + 4;
+                                key = octave * 12 + 4;
                             }
                             else
                             {
-                                bool flag7 = i < k[8] * 4;
-                                if (flag7)
+                                if (i < k[8] * 4)
                                 {
-                                    num = num2 * 12 + 5;
+                                    key = octave * 12 + 5;
                                 }
                                 else
                                 {
-                                    bool flag8 = i < k[8] * 5;
-                                    if (flag8)
+                                    if (i < k[8] * 5)
                                     {
-                                        num = num2 * 12 + 7;
+                                        key = octave * 12 + 7;
                                     }
                                     else
                                     {
-                                        bool flag9 = i < k[8] * 6;
-                                        if (flag9)
+                                        if (i < k[8] * 6)
                                         {
-                                            num = num2 * 12 + 9;
+                                            key = octave * 12 + 9;
                                         }
                                         else
                                         {
-                                            bool flag10 = i < k[8] * 7;
-                                            if (flag10)
+                                            if (i < k[8] * 7)
                                             {
-                                                num = num2 * 12 + 11;
+                                                key = octave * 12 + 11;
                                             }
                                             else
                                             {
-                                                num = -100;
+                                                key = -100;
                                             }
                                         }
                                     }
@@ -594,114 +583,90 @@ internal partial class Module
                     // In the top strip the per-key widths from LayoutKeys are walked in order. E
                     // reuses C's width, F, G, A and B use k[14]/k[15], and every black key uses
                     // k[10].
-                    int num3 = num2 * 12;
-                    bool flag11 = i < k[12];
-                    if (flag11)
+                    if (i < k[12])
                     {
-                        num = num3;
+                        key = octave * 12;
                     }
                     else
                     {
-                        int num4 = num3 + 1;
                         i -= k[12];
-                        bool flag12 = i < k[10];
-                        if (flag12)
+                        if (i < k[10])
                         {
-                            num = num4;
+                            key = octave * 12 + 1;
                         }
                         else
                         {
-                            int num5 = num4 + 1;
                             i -= k[10];
-                            bool flag13 = i < k[13];
-                            if (flag13)
+                            if (i < k[13])
                             {
-                                num = num5;
+                                key = octave * 12 + 2;
                             }
                             else
                             {
-                                int num6 = num5 + 1;
                                 i -= k[13];
-                                bool flag14 = i < k[10];
-                                if (flag14)
+                                if (i < k[10])
                                 {
-                                    num = num6;
+                                    key = octave * 12 + 3;
                                 }
                                 else
                                 {
-                                    int num7 = num6 + 1;
                                     i -= k[10];
-                                    bool flag15 = i < k[12];
-                                    if (flag15)
+                                    if (i < k[12])
                                     {
-                                        num = num7;
+                                        key = octave * 12 + 4;
                                     }
                                     else
                                     {
-                                        int num8 = num7 + 1;
                                         i -= k[12];
-                                        bool flag16 = i < k[14];
-                                        if (flag16)
+                                        if (i < k[14])
                                         {
-                                            num = num8;
+                                            key = octave * 12 + 5;
                                         }
                                         else
                                         {
-                                            int num9 = num8 + 1;
                                             i -= k[14];
-                                            bool flag17 = i < k[10];
-                                            if (flag17)
+                                            if (i < k[10])
                                             {
-                                                num = num9;
+                                                key = octave * 12 + 6;
                                             }
                                             else
                                             {
-                                                int num10 = num9 + 1;
                                                 i -= k[10];
-                                                bool flag18 = i < k[15];
-                                                if (flag18)
+                                                if (i < k[15])
                                                 {
-                                                    num = num10;
+                                                    key = octave * 12 + 7;
                                                 }
                                                 else
                                                 {
-                                                    int num11 = num10 + 1;
                                                     i -= k[15];
-                                                    bool flag19 = i < k[10];
-                                                    if (flag19)
+                                                    if (i < k[10])
                                                     {
-                                                        num = num11;
+                                                        key = octave * 12 + 8;
                                                     }
                                                     else
                                                     {
-                                                        int num12 = num11 + 1;
                                                         i -= k[10];
-                                                        bool flag20 = i < k[15];
-                                                        if (flag20)
+                                                        if (i < k[15])
                                                         {
-                                                            num = num12;
+                                                            key = octave * 12 + 9;
                                                         }
                                                         else
                                                         {
-                                                            int num13 = num12 + 1;
                                                             i -= k[15];
-                                                            bool flag21 = i < k[10];
-                                                            if (flag21)
+                                                            if (i < k[10])
                                                             {
-                                                                num = num13;
+                                                                key = octave * 12 + 10;
                                                             }
                                                             else
                                                             {
-                                                                int num14 = num13 + 1;
                                                                 i -= k[10];
-                                                                bool flag22 = i < k[14];
-                                                                if (flag22)
+                                                                if (i < k[14])
                                                                 {
-                                                                    num = num14;
+                                                                    key = octave * 12 + 11;
                                                                 }
                                                                 else
                                                                 {
-                                                                    num = -100;
+                                                                    key = -100;
                                                                 }
                                                             }
                                                         }
@@ -716,14 +681,14 @@ internal partial class Module
                     }
                     // The last of 54 or 56 keys is widened over the black key that would follow
                     // it, so a hit there is the last key.
-                    if (num >= k[19])
+                    if (key >= k[19])
                     {
-                        num = k[19] - 1;
+                        key = k[19] - 1;
                     }
                 }
             }
         }
-        return num;
+        return key;
     }
 
     /// <summary>
@@ -733,16 +698,15 @@ internal partial class Module
     /// </summary>
     public unsafe static void SetDeviceVolume(WaveAudio* audio, int V16)
     {
-        uint num = 0U;
-        bool flag = V16 != 0;
-        if (flag)
+        uint level = 0U;
+        if (V16 != 0)
         {
-            num = unchecked((uint)((V16 << 12) - 1));
-            num |= num << 16;
+            level = unchecked((uint)((V16 << 12) - 1));
+            level |= level << 16;
         }
         // No device handle is passed, so this acts on the sound card's output level rather than on
         // an open stream.
-        Module.waveOutSetVolume(null, num);
+        Module.waveOutSetVolume(null, level);
     }
 
     /// <summary>
@@ -768,55 +732,53 @@ internal partial class Module
     /// </summary>
     public unsafe static void BuildWaveTable(WaveAudio* audio, uint Index)
     {
-        int num = 0;
-        uint num2 = Index;
-        uint num3 = num2;
-        if (num3 <= 3U)
+        int i = 0;
+        if (Index <= 3U)
         {
-            switch (num3)
+            switch (Index)
             {
             case 0U:
             {
-                while (num < 32768)
+                while (i < 32768)
                 {
                     // 4 * asin(1) is 2π, so sample 8192 maps to π/2, and the pure sine gives 1
                     // there.
-                    double num4 = (double)num / (32768.0 / (4.0 * Module.asin(1.0)));
-                    *(double*)((byte*)audio + 900184 + num * 8) = Module.sin(num4);
-                    num++;
+                    double phase = i / (32768.0 / (4.0 * Module.asin(1.0)));
+                    *(double*)((byte*)audio + 900184 + i * 8) = Module.sin(phase);
+                    i++;
                 }
                 break;
             }
             case 1U:
             {
-                while (num < 32768)
+                while (i < 32768)
                 {
                     // The harmonic sum is divided by a constant so that the table's peak stays
                     // near 1.
-                    double num4 = (double)num / (32768.0 / (4.0 * Module.asin(1.0)));
-                    *(double*)((byte*)audio + 900184 + num * 8) = (Module.sin(num4) + 0.5 * Module.sin(2.0 * num4) + 0.25 * Module.sin(3.0 * num4) + 0.125 * Module.sin(4.0 * num4)) / 1.39532;
-                    num++;
+                    double phase = i / (32768.0 / (4.0 * Module.asin(1.0)));
+                    *(double*)((byte*)audio + 900184 + i * 8) = (Module.sin(phase) + 0.5 * Module.sin(2.0 * phase) + 0.25 * Module.sin(3.0 * phase) + 0.125 * Module.sin(4.0 * phase)) / 1.39532;
+                    i++;
                 }
                 break;
             }
             case 2U:
             {
-                while (num < 32768)
+                while (i < 32768)
                 {
-                    double num4 = (double)num / (32768.0 / (4.0 * Module.asin(1.0)));
-                    *(double*)((byte*)audio + 900184 + num * 8) = (Module.sin(num4) + 0.25 * Module.sin(3.0 * num4) + 0.0626 * Module.sin(5.0 * num4)) / 0.840383;
-                    num++;
+                    double phase = i / (32768.0 / (4.0 * Module.asin(1.0)));
+                    *(double*)((byte*)audio + 900184 + i * 8) = (Module.sin(phase) + 0.25 * Module.sin(3.0 * phase) + 0.0626 * Module.sin(5.0 * phase)) / 0.840383;
+                    i++;
                 }
                 break;
             }
             case 3U:
             {
-                while (num < 32768)
+                while (i < 32768)
                 {
                     // The ramp falls from 1 at sample 0 to just above -1 at sample 32767.
-                    double num4 = (double)num / 32768.0;
-                    *(double*)((byte*)audio + 900184 + num * 8) = 1.0 - 2.0 * num4;
-                    num++;
+                    double phase = i / 32768.0;
+                    *(double*)((byte*)audio + 900184 + i * 8) = 1.0 - 2.0 * phase;
+                    i++;
                 }
                 break;
             }
@@ -830,16 +792,13 @@ internal partial class Module
     /// </summary>
     public unsafe static void PlayNote(WaveAudio* audio, double Freq, int KeyNo)
     {
-        bool flag = *(int*)((byte*)audio + 1162332) == 1;
-        if (flag)
+        if (*(int*)((byte*)audio + 1162332) == 1)
         {
-            bool flag2 = *(int*)((byte*)audio + 1162336) == 8;
-            if (flag2)
+            if (*(int*)((byte*)audio + 1162336) == 8)
             {
                 Module.PlayMono8(audio, Freq);
             }
-            bool flag3 = *(int*)((byte*)audio + 1162336) == 16;
-            if (flag3)
+            if (*(int*)((byte*)audio + 1162336) == 16)
             {
                 Module.PlayMono16(audio, Freq);
             }
@@ -854,21 +813,19 @@ internal partial class Module
             // 0.517v and right ≈ 0.492v, so high keys end up close to centre.
             if ((KeyNo & 1) == 0)
             {
-                leftVolume = volume * (1.0 - (double)KeyNo / 120.0);
-                rightVolume = volume * (0.25 + (double)KeyNo / 240.0);
+                leftVolume = volume * (1.0 - KeyNo / 120.0);
+                rightVolume = volume * (0.25 + KeyNo / 240.0);
             }
             else
             {
-                leftVolume = volume * (0.25 + (double)KeyNo / 240.0);
-                rightVolume = volume * (1.0 - (double)KeyNo / 120.0);
+                leftVolume = volume * (0.25 + KeyNo / 240.0);
+                rightVolume = volume * (1.0 - KeyNo / 120.0);
             }
-            bool flag4 = *(int*)((byte*)audio + 1162336) == 8;
-            if (flag4)
+            if (*(int*)((byte*)audio + 1162336) == 8)
             {
                 Module.PlayStereo8(audio, Freq, leftVolume, rightVolume);
             }
-            bool flag5 = *(int*)((byte*)audio + 1162336) == 16;
-            if (flag5)
+            if (*(int*)((byte*)audio + 1162336) == 16)
             {
                 Module.PlayStereo16(audio, Freq, leftVolume, rightVolume);
             }
@@ -877,12 +834,10 @@ internal partial class Module
 
     public unsafe static int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
     {
-        MainNamespace.Main main = null;
         // High priority helps the note-playing code keep up with audio timing, since it runs in
         // this process.
         Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.High;
-        main = new MainNamespace.Main();
-        Application.Run(main);
+        Application.Run(new MainNamespace.Main());
         return 0;
     }
 }
