@@ -169,22 +169,14 @@ namespace MainNamespace
         /// </summary>
         unsafe private void AUpDown_ValueChanged(object sender, System.EventArgs e)
         {
-            Decimal dx, dy, dz, f;
-
-            string s = "";
             TimerCounter = 50;
-            Decimal dw = AUpDown.Value;
-            f = AValue = dw;
-            s = string.Format("{0} Hz", AValue);
-            A.Text = s;
+            AValue = AUpDown.Value;
+            A.Text = string.Format("{0} Hz", AValue);
             MainNamespace.Module.WriteA(Regio, (Double)AValue);
-            dz = new Decimal(10);
-            dy = AValue * dz;
-            dx = dy;
             // The cast truncates, so 440.25 becomes 4402. Calibrate_ValueChanged converts back by
             // dividing by 10. Both controls raise ValueChanged only when the value actually
             // differs, so the round trip stops after one pass instead of looping.
-            Calibrate.Value = (int)dx;
+            Calibrate.Value = (int)(AValue * 10);
             // Frequencies are recomputed after the new value is stored, so ComputeFreqs reads the
             // updated AValue.
             ComputeFreqs();
@@ -196,36 +188,27 @@ namespace MainNamespace
         /// </summary>
         unsafe private void TUpDown_ValueChanged(object sender, System.EventArgs e)
         {
-            string s = "";
             TimerCounter = 50;
-            Decimal dw = TUpDown.Value;
-            Decimal f = TValue = dw;
-            s = string.Format("{0} °C.", TValue);
-            T.Text = s;
+            TValue = TUpDown.Value;
+            T.Text = string.Format("{0} °C.", TValue);
             MainNamespace.Module.WriteTemperature(Regio, (Double)TValue);
             ComputeFreqs();
         }
 
         unsafe private void HUpDown_ValueChanged(object sender, System.EventArgs e)
         {
-            string s = "";
             TimerCounter = 50;
-            Decimal dw = HUpDown.Value;
-            Decimal f = HValue = dw;
-            s = string.Format("{0} % rv.", HValue);
-            H.Text = s;
+            HValue = HUpDown.Value;
+            H.Text = string.Format("{0} % rv.", HValue);
             MainNamespace.Module.WriteHumidity(Regio, (Double)HValue);
             ComputeFreqs();
         }
 
         unsafe private void PUpDown_ValueChanged(object sender, System.EventArgs e)
         {
-            string s = "";
             TimerCounter = 50;
-            Decimal dw = PUpDown.Value;
-            Decimal f = PValue = dw;
-            s = string.Format("{0} hPa.", PValue);
-            P.Text = s;
+            PValue = PUpDown.Value;
+            P.Text = string.Format("{0} hPa.", PValue);
             MainNamespace.Module.WritePressure(Regio, (Double)(PValue));
             ComputeFreqs();
         }
@@ -236,15 +219,13 @@ namespace MainNamespace
         /// </summary>
         unsafe private void Main_Resize(object sender, System.EventArgs e)
         {
-            Rectangle dw, dx;
+            Rectangle bounds = Paneel.ClientRectangle;
 
-            dx = Paneel.ClientRectangle;
-            dw = dx;
             // The origin is reset before new bounds are set and the layout runs, so hit tests and
             // painting share the same coordinates.
             MainNamespace.Module.SetKeyboardOffset(Kb, 0, 0);
-            dw.Inflate(-10, -10);
-            MainNamespace.Module.SetKeyboardBounds(Kb, dw.Left, dw.Top, dw.Width, dw.Height);
+            bounds.Inflate(-10, -10);
+            MainNamespace.Module.SetKeyboardBounds(Kb, bounds.Left, bounds.Top, bounds.Width, bounds.Height);
             MainNamespace.Module.LayoutKeys(Kb);
             // The whole panel is repainted because every key rectangle may have moved.
             Paneel.Invalidate();
@@ -285,14 +266,12 @@ namespace MainNamespace
         unsafe private void GetMaxKey()
         {
             int iFmax;
-            uint UTmp1;
-            int iTmp1;
+            int oldMaxKey;
 
-            iTmp1 = MaxKey;
+            oldMaxKey = MaxKey;
             MaxKey = 0;
             iFmax = (int)(SRateValue / 2);
-            UTmp1 = GolfvormIndex;
-            switch (UTmp1)
+            switch (GolfvormIndex)
             {
                 case 1:
                     iFmax /= 4;
@@ -308,7 +287,7 @@ namespace MainNamespace
                     MaxKey < Compass) ++MaxKey;
             // The panel is repainted only when the playable range changed, because painting stops
             // at MaxKey.
-            if (MaxKey != iTmp1) Paneel.Invalidate();
+            if (MaxKey != oldMaxKey) Paneel.Invalidate();
         }
 
         /// <summary>
@@ -607,9 +586,7 @@ namespace MainNamespace
 
         unsafe private void Volume_ValueChanged(object sender, System.EventArgs e)
         {
-            int iVol = Volume.Value;
-
-            MainNamespace.Module.SetDeviceVolume(Wave, iVol);
+            MainNamespace.Module.SetDeviceVolume(Wave, Volume.Value);
         }
 
         unsafe private void Beeld_Volume_Click(object sender, System.EventArgs e)
@@ -636,13 +613,7 @@ namespace MainNamespace
         /// </summary>
         private void Calibrate_ValueChanged(object sender, System.EventArgs e)
         {
-            Decimal y, x, ten;
-            int z = Calibrate.Value;
-
-            ten=new Decimal(10);
-            x = new Decimal(z) / ten;
-            y = x;
-            AUpDown.Value = y;
+            AUpDown.Value = new Decimal(Calibrate.Value) / 10;
         }
 
         unsafe private void Beeld_Calibreren_Click(object sender, System.EventArgs e)
@@ -689,10 +660,7 @@ namespace MainNamespace
 
         private void Paneel_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-
-            Keys k = e.KeyCode;
-
-            switch (k)
+            switch (e.KeyCode)
             {
                 // PageUp and PageDown move a whole octave of 12 keys. The arrow keys move one key.
                 case Keys.PageUp:   // PgUp: hoger
@@ -727,24 +695,17 @@ namespace MainNamespace
             int i;
             SolidBrush Brush1;
             Graphics canvas;
-            Bitmap bitmap1 = null;
-
-            canvas = null;
+            Bitmap bitmap1;
             SolidBrush OffblueBrush, OffbrownBrush, OnblueBrush, OnbrownBrush;
-            Brush1 = null;
-            Rectangle r, r1;
-            Pen pen1;
+            Rectangle r;
 
-            r1 = Paneel.ClientRectangle;
             r = Paneel.ClientRectangle;
-            bitmap1 = new Bitmap(r.Width, r1.Height, e.Graphics);
+            bitmap1 = new Bitmap(r.Width, r.Height, e.Graphics);
             canvas = Graphics.FromImage(bitmap1);
-            pen1 = new Pen(Color.Black, 1);
             OnblueBrush = new SolidBrush(Color.FromArgb(127, 250, 235, 215));
             OnbrownBrush = new SolidBrush(Color.FromArgb(127, 165, 42, 42));
             OffblueBrush = new SolidBrush(Color.Yellow);
             OffbrownBrush = new SolidBrush(Color.Brown);
-            r = Paneel.ClientRectangle;
             canvas.FillRectangle(Brushes.Black, r);
             for (i = 0; i < MaxKey; ++i)
             {
@@ -781,13 +742,11 @@ namespace MainNamespace
             }
             e.Graphics.DrawImageUnscaled(bitmap1, 0, 0);
             canvas.Dispose();
-            pen1.Dispose();
             OnblueBrush.Dispose();
             OnbrownBrush.Dispose();
             OffblueBrush.Dispose();
             OffbrownBrush.Dispose();
             bitmap1.Dispose();
-            bitmap1 = null;
         }
 
         unsafe private void Paneel_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
