@@ -2,16 +2,17 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// Keys, pitches and names of the keyboard at the offsets that Module's layout code uses: k[19] is
-/// the number of keys, k[0..18] the bounds, offset and widths that LayoutKeys works out.
+/// the number of keys, k[0..18] the bounds, offset and widths that LayoutKeys works out; white
+/// is 1 for a white key, upper holds every key's top strip and lower the white keys' bottom strip.
 /// </summary>
 [StructLayout(LayoutKind.Explicit)]
 public unsafe struct Keyboard
 {
     [FieldOffset(0)] public fixed int k[20];
     [FieldOffset(80)] public fixed double pitches[60];
-    [FieldOffset(864)] public fixed byte pure[60];
-    [FieldOffset(924)] public KeyRects whitekeys;
-    [FieldOffset(1884)] public KeyRects blackkeys;
+    [FieldOffset(864)] public fixed byte white[60];
+    [FieldOffset(924)] public KeyRects upper;
+    [FieldOffset(1884)] public KeyRects lower;
     [FieldOffset(2848)] public sbyte** pname;
 }
 

@@ -88,7 +88,7 @@ static class Helpers
 
     public static unsafe System.Drawing.Point KeyCenter(MainNamespace.Main main, int key)
     {
-        KeyRect r = main.Kb->pure[key] != 0 ? main.Kb->blackkeys[key] : main.Kb->whitekeys[key];
+        KeyRect r = main.Kb->white[key] != 0 ? main.Kb->lower[key] : main.Kb->upper[key];
         return new System.Drawing.Point((r.nlp_left + r.nlp_right) / 2, (r.nlp_top + r.nlp_bottom) / 2);
     }
 

@@ -15,7 +15,7 @@ public unsafe class MainTests
             Assert.Equal(56, main.Kb->k[19]);
             main.Show();
             int width = Get<Panel>(main, "Paneel").ClientSize.Width;
-            Assert.InRange(main.Kb->whitekeys[55].nlp_right, width - 10 - 33, width - 10);
+            Assert.InRange(main.Kb->upper[55].nlp_right, width - 10 - 33, width - 10);
             Assert.Equal("4 vt.", Get<StatusBarPanel>(main, "Voet").Text);
             Assert.Equal(StatusBarPanelBorderStyle.Sunken, Get<StatusBarPanel>(main, "Vt4").BorderStyle);
             Assert.True(Get<MenuItem>(main, "LockA").Checked);
@@ -36,7 +36,7 @@ public unsafe class MainTests
             MouseDown(main, 24);
             Assert.Equal(261.63, WaveFrequency(), 1);
             // The right part of the last key's widened top strip is still the last key.
-            KeyRect top = main.Kb->whitekeys[55];
+            KeyRect top = main.Kb->upper[55];
             Call(main, "Paneel_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, top.nlp_right - 1, top.nlp_top + 1, 0));
             Assert.Equal(55, main.KeyOn);
             MouseDown(main, 24, MouseButtons.Right);
@@ -82,8 +82,8 @@ public unsafe class MainTests
         {
             main.ClientSize = new System.Drawing.Size(1100, 400);
             int width = Get<Panel>(main, "Paneel").ClientSize.Width;
-            Assert.InRange(main.Kb->whitekeys[55].nlp_right, width - 10 - 33, width - 10);
-            Assert.InRange(main.Kb->whitekeys[0].nlp_left, 10, 10 + 33);
+            Assert.InRange(main.Kb->upper[55].nlp_right, width - 10 - 33, width - 10);
+            Assert.InRange(main.Kb->upper[0].nlp_left, 10, 10 + 33);
         }
     }
 

@@ -240,19 +240,19 @@ namespace MainNamespace
             Rectangle r = new Rectangle();
 
             if(KeyNo<0 || KeyNo>=Compass)return;
-            r.X = Kb->whitekeys[KeyNo].nlp_left;
-            r.Y = Kb->whitekeys[KeyNo].nlp_top;
-            r.Width = Kb->whitekeys[KeyNo].nlp_right - Kb->whitekeys[KeyNo].nlp_left;
-            r.Height = Kb->whitekeys[KeyNo].nlp_bottom - Kb->whitekeys[KeyNo].nlp_top;
+            r.X = Kb->upper[KeyNo].nlp_left;
+            r.Y = Kb->upper[KeyNo].nlp_top;
+            r.Width = Kb->upper[KeyNo].nlp_right - Kb->upper[KeyNo].nlp_left;
+            r.Height = Kb->upper[KeyNo].nlp_bottom - Kb->upper[KeyNo].nlp_top;
             Paneel.Invalidate(r);
-            // Keys whose pure entry is nonzero also have a second rectangle in blackkeys that must
-            // be redrawn.
-            if(Kb->pure[KeyNo]!=0)
+            // White keys also have a second rectangle, their bottom strip in lower, that must be
+            // redrawn.
+            if(Kb->white[KeyNo]!=0)
             {
-                r.X = Kb->blackkeys[KeyNo].nlp_left;
-                r.Y = Kb->blackkeys[KeyNo].nlp_top;
-                r.Width = Kb->blackkeys[KeyNo].nlp_right - Kb->blackkeys[KeyNo].nlp_left;
-                r.Height = Kb->blackkeys[KeyNo].nlp_bottom - Kb->blackkeys[KeyNo].nlp_top;
+                r.X = Kb->lower[KeyNo].nlp_left;
+                r.Y = Kb->lower[KeyNo].nlp_top;
+                r.Width = Kb->lower[KeyNo].nlp_right - Kb->lower[KeyNo].nlp_left;
+                r.Height = Kb->lower[KeyNo].nlp_bottom - Kb->lower[KeyNo].nlp_top;
             }
             Paneel.Invalidate(r);
         }
@@ -696,15 +696,15 @@ namespace MainNamespace
             SolidBrush Brush1;
             Graphics canvas;
             Bitmap bitmap1;
-            SolidBrush OffblueBrush, OffbrownBrush, OnblueBrush, OnbrownBrush;
+            SolidBrush OffyellowBrush, OffbrownBrush, OnwhiteBrush, OnbrownBrush;
             Rectangle r;
 
             r = Paneel.ClientRectangle;
             bitmap1 = new Bitmap(r.Width, r.Height, e.Graphics);
             canvas = Graphics.FromImage(bitmap1);
-            OnblueBrush = new SolidBrush(Color.FromArgb(127, 250, 235, 215));
+            OnwhiteBrush = new SolidBrush(Color.FromArgb(127, 250, 235, 215));
             OnbrownBrush = new SolidBrush(Color.FromArgb(127, 165, 42, 42));
-            OffblueBrush = new SolidBrush(Color.Yellow);
+            OffyellowBrush = new SolidBrush(Color.Yellow);
             OffbrownBrush = new SolidBrush(Color.Brown);
             canvas.FillRectangle(Brushes.Black, r);
             for (i = 0; i < MaxKey; ++i)
@@ -717,8 +717,8 @@ namespace MainNamespace
                     case 8:
                     case 10:
                         if (i == KeyOn)
-                            Brush1 = OnblueBrush;else
-                            Brush1 = OffblueBrush;
+                            Brush1 = OnwhiteBrush;else
+                            Brush1 = OffyellowBrush;
                         break;
                     default:
                         if (i == KeyOn)
@@ -726,25 +726,25 @@ namespace MainNamespace
                             Brush1 = OffbrownBrush;
                         break;
                 }
-                canvas.FillRectangle(Brush1, Kb->whitekeys[i].nlp_left,
-                                             Kb->whitekeys[i].nlp_top,
-                                             Kb->whitekeys[i].nlp_right  - Kb->whitekeys[i].nlp_left,
-                                             Kb->whitekeys[i].nlp_bottom - Kb->whitekeys[i].nlp_top);
-                // A key's second rectangle is drawn only where pure is nonzero, matching
+                canvas.FillRectangle(Brush1, Kb->upper[i].nlp_left,
+                                             Kb->upper[i].nlp_top,
+                                             Kb->upper[i].nlp_right  - Kb->upper[i].nlp_left,
+                                             Kb->upper[i].nlp_bottom - Kb->upper[i].nlp_top);
+                // A key's second rectangle is drawn only where white is nonzero, matching
                 // InvalidateKey.
-                if(Kb->pure[i]!=0)
+                if(Kb->white[i]!=0)
                 {
-                    canvas.FillRectangle(Brush1, Kb->blackkeys[i].nlp_left,
-                        Kb->blackkeys[i].nlp_top,
-                        Kb->blackkeys[i].nlp_right - Kb->blackkeys[i].nlp_left,
-                        Kb->blackkeys[i].nlp_bottom - Kb->blackkeys[i].nlp_top);
+                    canvas.FillRectangle(Brush1, Kb->lower[i].nlp_left,
+                        Kb->lower[i].nlp_top,
+                        Kb->lower[i].nlp_right - Kb->lower[i].nlp_left,
+                        Kb->lower[i].nlp_bottom - Kb->lower[i].nlp_top);
                 }
             }
             e.Graphics.DrawImageUnscaled(bitmap1, 0, 0);
             canvas.Dispose();
-            OnblueBrush.Dispose();
+            OnwhiteBrush.Dispose();
             OnbrownBrush.Dispose();
-            OffblueBrush.Dispose();
+            OffyellowBrush.Dispose();
             OffbrownBrush.Dispose();
             bitmap1.Dispose();
         }
