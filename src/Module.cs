@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
-using System.Threading;
 using System.Windows.Forms;
 #pragma warning disable 1591
 
@@ -173,7 +172,6 @@ internal partial class Module
         return Module.fabs(_X);
     }
 
-    [SpecialName]
     public unsafe static Keyboard* KeyboardInit(Keyboard* keyboard)
     {
         return keyboard;

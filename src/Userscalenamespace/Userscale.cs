@@ -93,7 +93,7 @@ namespace Userscalenamespace
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		protected override void Dispose( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
+		protected override void Dispose( bool disposing )
 		{
 			// Managed components are released only on an explicit Dispose, not from the finalizer
 			// path.
